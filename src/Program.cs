@@ -24,11 +24,14 @@ namespace RgbIssue
 
                 var cell = worksheet.Cells[2, 2];
                 var cellStyle = cell.Style;
-                cellStyle.Fill.PatternType = ExcelFillStyle.Solid;
-                // Fill.BackgroundColor.Rgb holds hex digits without a leading '#', so one is
-                // prefixed for ColorTranslator.FromHtml. The pattern must be Solid first, or
-                // EPPlus will not apply a background colour.
-                cellStyle.Fill.BackgroundColor.SetColor(ColorTranslator.FromHtml("#" + tempStyle.Fill.BackgroundColor.Rgb));
+                if (!string.IsNullOrEmpty(tempStyle.Fill.BackgroundColor.Rgb))
+                {
+                    cellStyle.Fill.PatternType = ExcelFillStyle.Solid;
+                    // Fill.BackgroundColor.Rgb holds hex digits without a leading '#', so one is
+                    // prefixed for ColorTranslator.FromHtml. The pattern must be Solid first, or
+                    // EPPlus will not apply a background colour.
+                    cellStyle.Fill.BackgroundColor.SetColor(ColorTranslator.FromHtml("#" + tempStyle.Fill.BackgroundColor.Rgb));
+                }
 
                 cellStyle.Font.Name = tempStyle.Font.Name;
                 cellStyle.Font.Size = tempStyle.Font.Size;

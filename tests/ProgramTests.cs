@@ -34,6 +34,10 @@ namespace RgbIssue.Tests
                 var cells = template.Workbook.Worksheets[1].Cells;
                 Assert.NotEqual(cells[2, 1].Style.Font.Name, cells[2, 2].Style.Font.Name);
             }
+
+            File.Copy("appsettings.json", "NoFill/appsettings.json", true);
+            Directory.SetCurrentDirectory("NoFill");
+            Assembly.Load("Program").EntryPoint.Invoke(null, new object[] { new string[0] });
         }
     }
 }
