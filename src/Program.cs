@@ -22,8 +22,7 @@ namespace RgbIssue
                 //Temporary style to take values from
                 var tempStyle = worksheet.Cells[2, 1].Style;
 
-                var cell = worksheet.Cells[2, 2];
-                var cellStyle = cell.Style;
+                var cellStyle = worksheet.Cells[2, 2].Style;
                 if (!string.IsNullOrEmpty(tempStyle.Fill.BackgroundColor.Rgb))
                 {
                     cellStyle.Fill.PatternType = ExcelFillStyle.Solid;
